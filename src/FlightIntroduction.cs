@@ -35,11 +35,13 @@ public class FlightIntroduction : MonoBehaviour {
 
 		transform.Rotate(new Vector3(0, 70 * Time.deltaTime, 0));
 
-		// Euler y drops back toward 0 after one full turn; that drop swaps the culling mask and
-		// removes the spotlight and this object.
+		// Euler y drops back toward 0 after one full turn; that drop swaps the culling mask, sends
+		// the sub camera back to the main camera and removes the spotlight and this object.
 		if(mfPrevAngle > transform.eulerAngles.y)
 		{
 			_goMainCam.GetComponent<Camera>().cullingMask = -513;
+			_goSubCam.transform.parent = null;
+			_goSubCam.GetComponent<SubCam>().SetCamMovementBack();
 
 			Destroy(_goSpotLight);
 			Destroy(gameObject);

@@ -82,10 +82,18 @@ public class SoundHandler : MonoBehaviour {
 	
 	public void PlayGame1Sound()
 	{
+		if(PlayerPrefs.GetInt("Sound") == 1)
+		{
+			AudioSource.PlayClipAtPoint(_audGameSound1, transform.position);
+		}
 	}
 
 	public void PlayGame2Sound()
 	{
+		if(PlayerPrefs.GetInt("Sound") == 1)
+		{
+			AudioSource.PlayClipAtPoint(_audGameSound2, transform.position);
+		}
 	}
 
 	public void PauseBackground()
