@@ -33,11 +33,11 @@ static class Game
 		return mOutput.ToString().Substring(start);
 	}
 
-	/// <summary>From the splash through the menu's "Hard" and LoadingScene into "testing".</summary>
+	/// <summary>From the splash through the menu's "Hard" and LoadingScene to the first frame of "testing".</summary>
 	public static string Fly(params string[] prefs)
 	{
 		Start("splash", prefs);
-		return Run("wait 7", "click Hard", "wait 0.01");
+		return Run("wait 7", "click Hard", "wait 0.05");
 	}
 
 	/// <summary>
@@ -50,6 +50,7 @@ static class Game
 		Run("wait 11");
 		Find("player").transform.position += new Vector3(1000, 0, 0);
 		Enemy kept = UnityEngine.Object.FindObjectsOfType<Enemy>().First(e => e.player != null);
+		kept.transform.parent = null;
 		kept.transform.position += new Vector3(5000, 0, 5000);
 		Run("wait 0.01");
 		return kept;

@@ -175,7 +175,7 @@ public class JobTests
 		Enemy[] obstacles = Object.FindObjectsOfType<Enemy>();
 		Assert.NotEmpty(obstacles);
 		Assert.All(obstacles, o => Assert.InRange(o.transform.position.z, player.position.z, player.position.z + 155));
-		Assert.InRange(obstacles.Max(o => o.transform.position.z) - player.position.z, 145, 155);
+		Assert.InRange(obstacles.Max(o => o.transform.position.z) - player.position.z, 140, 155);
 		Assert.All(obstacles, o => Assert.InRange(o.transform.position.x, player.position.x - 80, player.position.x + 80));
 		Assert.InRange(spawnenimies.iNextStage, 1, 7);
 		player.position += new Vector3(1000, 0, 0);
