@@ -150,7 +150,7 @@ public static class Scenes
 
 		GameObject player = Solid(Obj("player", null, 0, 0.4f, -62));
 		player.tag = "Player";
-		player.AddComponent<Rigidbody>();
+		player.AddComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
 		GameObject[] models = new GameObject[5], introModels = new GameObject[5];
 		for (int i = 0; i < 5; i++)
 		{

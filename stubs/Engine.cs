@@ -87,7 +87,9 @@ namespace UnityEngine
 				Rigidbody body = go.GetComponent<Rigidbody>();
 				if ((object)body != null)
 				{
-					go.transform.position += body.velocity * Time.deltaTime;
+					Vector3 velocity = body.velocity;
+					velocity.y = (body.constraints & RigidbodyConstraints.FreezePositionY) != 0 ? 0 : velocity.y;
+					go.transform.position += velocity * Time.deltaTime;
 				}
 			}
 			Triggers();

@@ -561,7 +561,7 @@ namespace UnityEngine
 		FreezeRotation = 112
 	}
 
-	/// <summary>Its velocity moves the object each frame; its colliders raise triggers.</summary>
+	/// <summary>Its velocity moves the object each frame (not in y while frozen); its colliders raise triggers.</summary>
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
