@@ -182,6 +182,13 @@ public class JobTests
 		Run("wait 1.45");
 		Assert.True(obstacles[0] == null);
 		Assert.All(Object.FindObjectsOfType<Enemy>(), o => Assert.True(o.transform.position.z >= player.position.z));
+		spawnenimies.iNextStage = 0;
+		score.score1 = 20005;
+		Run("wait 0.01");
+		Assert.Equal(0, spawnenimies.iNextStage);
+		score.score1 = 20000;
+		Run("wait 0.01");
+		Assert.InRange(spawnenimies.iNextStage, 1, 7);
 	}
 
 	[Fact]
