@@ -128,9 +128,9 @@ public static class Scenes
 		Obj("CloseButton", help);
 		Obj("UIHandler").AddComponent<UIHandler>()._lsUIList.AddRange(new[] { menu, help });
 		Obj("Skybox").AddComponent<SkyBoxColorChange>()._matSkyBox = Skybox;
-		GameObject title = Obj("Title", null, 3, 2, 0);
-		title.AddComponent<AdjustSizeandPositionUI>()._bAdjustSizeAccordingToScreen = true;
-		title.GetComponent<AdjustSizeandPositionUI>()._bAdjustPositionAccordingToScreen = true;
+		AdjustSizeandPositionUI title = Obj("Title", null, 3, 2, 0).AddComponent<AdjustSizeandPositionUI>();
+		title._bAdjustSizeAccordingToScreen = true;
+		title._bAdjustPositionAccordingToScreen = true;
 		Obj("MainMenu1").AddComponent<MainMenu1>();
 	}
 
@@ -206,8 +206,9 @@ public static class Scenes
 		flight._goSpotLight.AddComponent<Light>();
 		flight._goSubCam = Obj("SubCam", pivot, 0, 2, -70);
 		flight._goSubCam.AddComponent<Camera>();
-		flight._goSubCam.AddComponent<SubCam>()._goCamMain = camera;
-		flight._goSubCam.GetComponent<SubCam>().target = player.transform;
+		SubCam subCam = flight._goSubCam.AddComponent<SubCam>();
+		subCam._goCamMain = camera;
+		subCam.target = player.transform;
 
 		GameObject radar = Obj("Radar", null, 6, 4, 0);
 		radar.AddComponent<Renderer>();

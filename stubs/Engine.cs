@@ -515,7 +515,7 @@ namespace UnityEngine
 			get { return !mDestroyed && !transform.root.gameObject.mPrefab; }
 		}
 
-		public bool activeInHierarchy
+		internal bool activeInHierarchy
 		{
 			get { return mActive && (transform.mParent == null || transform.mParent.gameObject.activeInHierarchy); }
 		}
@@ -542,16 +542,8 @@ namespace UnityEngine
 		{
 			T c = (T)Activator.CreateInstance(typeof(T), true);
 			Attach(c);
-			if (c is MonoBehaviour b && Live && activeInHierarchy && !Building)
-			{
-				Engine.Wake(this);
-			}
+			Engine.Wake(this);
 			return c;
-		}
-
-		static bool Building
-		{
-			get { return Engine.Building; }
 		}
 
 		public T GetComponent<T>()
