@@ -29,8 +29,15 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			Objects.Clear(); Routines.Clear(); Invokes.Clear(); Destroys.Clear(); mContacts.Clear();
-			Now = 0; FrameCount = 0; PendingScene = null; QuitRequested = false;
+			Objects.Clear();
+			Routines.Clear();
+			Invokes.Clear();
+			Destroys.Clear();
+			mContacts.Clear();
+			Now = 0;
+			FrameCount = 0;
+			PendingScene = null;
+			QuitRequested = false;
 			Application.targetFrameRate = -1;
 			Input.Clear();
 		}
@@ -191,15 +198,15 @@ namespace UnityEngine
 		static void Triggers()
 		{
 			List<Collider> colliders = Live().SelectMany(go => go.mComponents.OfType<Collider>().Where(c => c.enabled)).ToList();
+			bool[] bodies = colliders.Select(c => c.GetComponentInParent<Rigidbody>() != null).ToArray();
 			HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
 				Collider a = colliders[i];
-				bool body = a.GetComponentInParent<Rigidbody>() != null;
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
 					Collider b = colliders[j];
-					if ((!body && b.GetComponentInParent<Rigidbody>() == null) || !Overlap(a.transform, b.transform))
+					if ((!bodies[i] && !bodies[j]) || !Overlap(a.transform, b.transform))
 					{
 						continue;
 					}
