@@ -145,7 +145,6 @@ public static class Scenes
 		GameObject camera = MainCamera(-65);
 		score distance = camera.AddComponent<score>();
 		distance.fontsize = new GUIStyle();
-		distance.fontsize2 = new GUIStyle();
 		tcamramove follow = camera.AddComponent<tcamramove>();
 
 		GameObject player = Solid(Obj("player", null, 0, 0.4f, -62));
