@@ -677,11 +677,6 @@ namespace UnityEngine
 			get { return mParent == null ? this : mParent.root; }
 		}
 
-		public int childCount
-		{
-			get { return mChildren.Count; }
-		}
-
 		/// <summary>Setting the parent keeps the world pose.</summary>
 		public Transform parent
 		{
