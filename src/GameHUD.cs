@@ -53,7 +53,7 @@ public class GameHUD : MonoBehaviour {
        setscore(score.score1);
        if (Input.GetKeyDown(KeyCode.Escape))
        {
-                if(!_goPauseButton)
+                if(_goPauseButton)
                      UIHandler.ShowScreen("Pause");
        }
 

@@ -276,6 +276,9 @@ public class JobTests
 		Assert.True(testing._Pause);
 		Run("wait 0.3");
 		Assert.False(testing._Pause);
+		Run("key Escape", "wait 0.01");
+		Assert.NotNull(Find("Pause(Clone)"));
+		Assert.True(testing._Pause);
 	}
 
 	[Fact]
