@@ -67,7 +67,7 @@ public class spawnenimies : MonoBehaviour {
 			xx = player.transform.position.x;
 		
 			// A higher GenerationTime gives shorter waits. Stages 1, 4 and 5 spawn fastest and
-			// stage 7 slowest. Only the values 1, 2 and 3 select a wait.
+			// stage 7 slowest. Any other value, as an unset one, waits as 3 does.
 			if (miGenetationTime == 1) {
 				if (iNextStage == 1 || iNextStage == 4 || iNextStage == 5) {
 					yield return new WaitForSeconds (0.02f);
@@ -84,7 +84,7 @@ public class spawnenimies : MonoBehaviour {
 				} else {
 					yield return new WaitForSeconds (0.025f);
 				}
-			} else if (miGenetationTime == 3) {
+			} else {
 				if (iNextStage == 1 || iNextStage == 4 || iNextStage == 5) {
 					yield return new WaitForSeconds (0.01f);
 				} else if (iNextStage == 7) {

@@ -189,6 +189,12 @@ public class JobTests
 		score.score1 = 20000;
 		Run("wait 0.01");
 		Assert.InRange(spawnenimies.iNextStage, 1, 7);
+		// A flight before any difficulty was chosen (GenerationTime unset) still spawns obstacles.
+		Start();
+		Run("wait 7");
+		Application.LoadLevel("testing");
+		Run("wait 12");
+		Assert.NotEmpty(Object.FindObjectsOfType<Enemy>());
 	}
 
 	[Fact]
