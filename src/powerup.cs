@@ -42,7 +42,7 @@ public class powerup : MonoBehaviour {
 	/// <summary>
 	/// This coroutine restarts itself on every pass. Once the player has flown past the star, it
 	/// moves the star 1500 to 1599 units ahead at the player's x and sets generTime to 0.06.
-	/// Otherwise it waits 5 s and sets generTime back to 0.3.
+	/// Otherwise it waits 5 s and sets generTime back to 0.3. Once score.exit is set it ends.
 	/// </summary>
 	IEnumerator Power_up() {
 		_powerup.GetComponent<Renderer> ().enabled = true;
@@ -55,8 +55,8 @@ public class powerup : MonoBehaviour {
 				yield return new WaitForSeconds (5f);
 				generTime = 0.3f;
 			}
+			StartCoroutine (Power_up ());
 		}
-		StartCoroutine (Power_up ());
 	}
 
 	void OnTriggerEnter(Collider other)

@@ -251,6 +251,11 @@ public class JobTests
 		Assert.NotNull(Find("AddScore(Clone)"));
 		Run("wait 6");
 		Assert.InRange(star.position.z - player.position.z, 900, 1600);
+		// Once the game is over the star stays where it is.
+		star.position = player.position - new Vector3(0, 0, 10);
+		score.exit = true;
+		Run("wait 6");
+		Assert.True(star.position.z < player.position.z);
 	}
 
 	[Fact]
