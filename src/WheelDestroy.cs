@@ -18,8 +18,8 @@ public class WheelDestroy : MonoBehaviour {
 	void Update () {
 	
 		// Once the player passes z -25, each wheel turns at 20 degrees per second until it reaches
-		// its Euler limit.
-		if (player.transform.position.z > -25)
+		// its Euler limit, as long as Wanish has not destroyed them.
+		if (player.transform.position.z > -25 && Wheel1 != null)
 		{
 			if(Wheel2.transform.eulerAngles.z<60)
 			{
