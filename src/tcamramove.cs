@@ -51,8 +51,9 @@ public class tcamramove : MonoBehaviour {
 	public void OnPauseButtonClick()
 	{
 		// The first click pauses and stops the jet. The second click starts the countdown text,
-		// and Delay unpauses after 4 s.
+		// and Delay unpauses after 4 s. A click during that countdown pauses again and stops Delay.
 		if (pause == false) {
+			StopAllCoroutines ();
 			pause = true;
 			testing._Pause = true;
 			player.GetComponent<Rigidbody> ().velocity =Vector3.zero;
@@ -63,6 +64,7 @@ public class tcamramove : MonoBehaviour {
 			SoundHandler.Instance.PlayBackground ();
 			Instantiate (_goTextCount);
 			StartCoroutine (Delay ());
+			pause = false;
 		}
 	}
 	public void OnViewChangeClick(){

@@ -659,6 +659,11 @@ namespace UnityEngine
 			}
 		}
 
+		public void StopAllCoroutines()
+		{
+			Engine.Routines.RemoveAll(r => r.owner == this);
+		}
+
 		public void Invoke(string method, float delay)
 		{
 			Engine.Invokes.Add((this, method, Engine.Now + delay));
