@@ -473,7 +473,6 @@ namespace UnityEngine
 		{
 			if (target is GameObject go && !go.mDestroyed)
 			{
-				go.mDoomed |= t <= 0;
 				Engine.Destroys.Add((go, Engine.Now + t));
 			}
 		}
@@ -493,7 +492,7 @@ namespace UnityEngine
 	{
 		public string tag = "Untagged";
 		internal List<Component> mComponents = new List<Component>();
-		internal bool mActive = true, mDestroyed, mDoomed, mKeep, mPrefab;
+		internal bool mActive = true, mDestroyed, mKeep, mPrefab;
 
 		public GameObject(string name)
 		{
@@ -646,7 +645,7 @@ namespace UnityEngine
 
 		internal bool Running
 		{
-			get { return !mGameObject.mDestroyed && !mGameObject.mDoomed && mGameObject.activeInHierarchy; }
+			get { return !mGameObject.mDestroyed && mGameObject.activeInHierarchy; }
 		}
 
 		public void StartCoroutine(IEnumerator routine)
