@@ -26,14 +26,14 @@ public class spawnenimies : MonoBehaviour {
 	public float xvalue3;
 
 	public static int iNextStage = 0;
-	int miGenetationTime;
+	int miGenerationTime;
 	// Use this for initialization
 	void Start () {
 		// The integer Random.Range(1, 8) gives a stage from 1 to 7.
 		iNextStage = Random.Range (1, 8);
-		miGenetationTime = PlayerPrefs.GetInt ("GenerationTime");
+		miGenerationTime = PlayerPrefs.GetInt ("GenerationTime");
 		player = GameObject.Find ("player");
-		StartCoroutine (Example ());
+		StartCoroutine (SpawnObstacles ());
 	}
 	void Update () {
 		if (testing.runway) {
@@ -52,7 +52,7 @@ public class spawnenimies : MonoBehaviour {
 		}
 	}
 
-	IEnumerator Example()
+	IEnumerator SpawnObstacles()
 	{
 		
 		if(score.exit==false){
@@ -68,7 +68,7 @@ public class spawnenimies : MonoBehaviour {
 		
 			// A higher GenerationTime gives shorter waits. Stages 1, 4 and 5 spawn fastest and
 			// stage 7 slowest. Any other value, as an unset one, waits as 3 does.
-			if (miGenetationTime == 1) {
+			if (miGenerationTime == 1) {
 				if (iNextStage == 1 || iNextStage == 4 || iNextStage == 5) {
 					yield return new WaitForSeconds (0.02f);
 				} else if (iNextStage == 7) {
@@ -76,7 +76,7 @@ public class spawnenimies : MonoBehaviour {
 				} else {
 					yield return new WaitForSeconds (0.03f);
 				}
-			} else if (miGenetationTime == 2) {
+			} else if (miGenerationTime == 2) {
 				if (iNextStage == 1 || iNextStage == 4 || iNextStage == 5) {
 					yield return new WaitForSeconds (0.015f);
 				} else if (iNextStage == 7) {
@@ -98,13 +98,13 @@ public class spawnenimies : MonoBehaviour {
 			// The wait still runs while paused or before takeoff; only the spawn is skipped.
 			if (testing.runway && !testing._Pause) {
 				if (iNextStage == 1) {
-					FirstGneration ();
+					FirstGeneration ();
 				} else if (iNextStage == 2) {
 					SecondGeneration ();
 				} else if (iNextStage == 3) {
 					ThirdGeneration ();
 				} else if (iNextStage == 4) {
-					ForthGeneration ();
+					FourthGeneration ();
 				} else if (iNextStage == 5) {
 					FifthGeneration ();
 				} else if (iNextStage == 6) {
@@ -115,20 +115,20 @@ public class spawnenimies : MonoBehaviour {
 			}
 
 			// The loop continues until score.exit is set.
-			StartCoroutine (Example ());
+			StartCoroutine (SpawnObstacles ());
 		}
 	}
 	/// <summary>
 	/// Every spawn is parented to this object, so destroying this object removes all obstacles
 	/// spawned under it.
 	/// </summary>
-	void FirstGneration(){
+	void FirstGeneration(){
 		if (color == 1) {
-			GameObject obj1 = Instantiate (enemies1, new UnityEngine.Vector3 (xvalue, 1.3f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (enemies1, new Vector3 (xvalue, 1.3f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.localScale = new Vector3 (2.5f, 7.5f, 2.5f);
 			obj1.transform.parent = gameObject.transform;
 		} if (color == 2) {
-			GameObject obj1 = Instantiate (enemies2, new UnityEngine.Vector3 (xvalue, 1.3f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (enemies2, new Vector3 (xvalue, 1.3f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.localScale = new Vector3 (2.5f, 7.5f, 2.5f);
 			obj1.transform.parent = gameObject.transform;
 		} 
@@ -136,11 +136,11 @@ public class spawnenimies : MonoBehaviour {
 	}
 	void SecondGeneration(){
 		if (color == 1) {
-			GameObject obj1 = Instantiate (enemies1, new UnityEngine.Vector3 (xvalue, 1.5f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (enemies1, new Vector3 (xvalue, 1.5f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.localScale = new Vector3 (3f, 3f, 3f);
 			obj1.transform.parent = gameObject.transform;
 		} if (color == 2) {
-			GameObject obj1 = Instantiate (enemies2, new UnityEngine.Vector3 (xvalue, 1.5f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (enemies2, new Vector3 (xvalue, 1.5f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.localScale = new Vector3 (3f, 3f, 3f);
 			obj1.transform.parent = gameObject.transform;
 		} 
@@ -148,54 +148,54 @@ public class spawnenimies : MonoBehaviour {
 	void ThirdGeneration(){
 
 		if (color == 1) {
-			GameObject obj1 = Instantiate (_goObstacle, new UnityEngine.Vector3 (xvalue, 1f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (_goObstacle, new Vector3 (xvalue, 1f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.localScale = new Vector3 (2.5f, 2.5f, 2.5f);
 			obj1.transform.parent = gameObject.transform;
 		} if (color == 2) {
 			// The second obstacle is taller, so it is sunk to y = -0.5.
-			GameObject obj1 = Instantiate (_goObstacle2, new UnityEngine.Vector3 (xvalue, -0.5f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (_goObstacle2, new Vector3 (xvalue, -0.5f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.localScale = new Vector3 (2.5f, 4f, 2.5f);
 			obj1.transform.parent = gameObject.transform;
 		} 
 	}
-	void ForthGeneration(){
+	void FourthGeneration(){
 
 		if (color == 1) {
 			// Both colours use the same sphere prefab here, as stage 7 does with the pyramid.
-			GameObject obj1 = Instantiate (_goSphere, new UnityEngine.Vector3 (xvalue, 1.25f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (_goSphere, new Vector3 (xvalue, 1.25f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.parent = gameObject.transform;
 		} if (color == 2) {
-			GameObject obj1 = Instantiate (_goSphere, new UnityEngine.Vector3 (xvalue, 1.25f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (_goSphere, new Vector3 (xvalue, 1.25f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.parent = gameObject.transform;
 		} 
 	}
 	void FifthGeneration(){
 
 		if (color == 1) {
-			GameObject obj1 = Instantiate (_goTree1, new UnityEngine.Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (_goTree1, new Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.parent = gameObject.transform;
 		} if (color == 2) {
-			GameObject obj1 = Instantiate (_goTree2, new UnityEngine.Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (_goTree2, new Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.parent = gameObject.transform;
 		} 
 	}
 	void SixthGeneration(){
 
 		if (color == 1) {
-			GameObject obj1 = Instantiate (_goFatree1, new UnityEngine.Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (_goFatree1, new Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.parent = gameObject.transform;
 		} if (color == 2) {
-			GameObject obj1 = Instantiate (_goFatree2, new UnityEngine.Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (_goFatree2, new Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.parent = gameObject.transform;
 		} 
 	}
 	void SeventhGeneration(){
 
 		if (color == 1) {
-			GameObject obj1 = Instantiate (Pyramid, new UnityEngine.Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (Pyramid, new Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.parent = gameObject.transform;
 		} if (color == 2) {
-			GameObject obj1 = Instantiate (Pyramid, new UnityEngine.Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate (Pyramid, new Vector3 (xvalue, 0.25f, zvalue), Quaternion.identity) as GameObject;
 			obj1.transform.parent = gameObject.transform;
 		} 
 	}
