@@ -1,7 +1,5 @@
-using System;
 using UnityEngine;
 using System.Collections;
-using Object = System.Object;
 
 public class testing : MonoBehaviour {
 
@@ -19,14 +17,14 @@ public class testing : MonoBehaviour {
     public float tiltAngley;
     public float smooth;
 
-	bool mbTochBegin;
+	bool mbTouchBegin;
 	public bool mbDownWard;
 	public bool _bLastHit;
 
 
 
 	public Quaternion temprot;
-	public static bool  Restrat;
+	public static bool  Restart;
 	public static bool  Continue;
 	public bool playerhit;
 	public static bool lifegone;
@@ -103,7 +101,7 @@ public class testing : MonoBehaviour {
 				if (score.exit == false) {
 					if (player.transform.position.z > 30) {
 						// Steering is enabled only after z = 30.
-						SetControlls ();
+						SetControls ();
 					}
 					if (playerposY >= 1.5f) {
 						playerposY = 1.5f;
@@ -128,7 +126,7 @@ public class testing : MonoBehaviour {
 	/// val is in -1..1. Yaw follows val and roll is opposite to it, scaled by smooth. The Slerp
 	/// eases toward the target at 2 × deltaTime per frame.
 	/// </summary>
-	private void SetplayerRotaion(float val)
+	private void SetPlayerRotation(float val)
 	{
 		float finalValz = val * tiltAnglez;
 		float finalValy = val * tiltAngley;
@@ -142,7 +140,7 @@ public class testing : MonoBehaviour {
 	/// This freezes height and rotation, stops the jet and pauses the game. It also sets Continue
 	/// so that Resume can act.
 	/// </summary>
-	public void ColiisionwithEnemy()
+	public void CollisionWithEnemy()
 	{
 		player.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotation;
 		player.GetComponent<Rigidbody> ().velocity = Vector3.zero;
@@ -185,7 +183,7 @@ public class testing : MonoBehaviour {
 			}
 	}
 
-	public void SetControlls()
+	public void SetControls()
 	{
 		_goHeadlight.transform.rotation = transform.rotation;
 
@@ -194,22 +192,21 @@ public class testing : MonoBehaviour {
 			// centre makes no call. Releasing levels the jet.
 			if (Input.GetMouseButton (0)) {
 				if (Input.mousePosition.x > Screen.width/2){
-					SetplayerRotaion (1);
+					SetPlayerRotation (1);
 				}
 				else if (Input.mousePosition.x < Screen.width/2){
-					SetplayerRotaion (-1);
+					SetPlayerRotation (-1);
 				}
 			}
 			else
 			{
-				SetplayerRotaion (0);
+				SetPlayerRotation (0);
 			}
 		}
 		else{
-			float ftest = Input.acceleration.x;
 			// Tilt is tripled and clamped to ±1. For example, 0.2 gives 0.6 and 0.5 or more gives
 			// 1.
-			float finalVal = ftest * 3.0f;
+			float finalVal = Input.acceleration.x * 3.0f;
 			if (finalVal > 1.0f) 
 			{
 				finalVal = 1.0f;
@@ -218,7 +215,7 @@ public class testing : MonoBehaviour {
 			{
 				finalVal = -1.0f;
 			}
-			SetplayerRotaion (finalVal);
+			SetPlayerRotation (finalVal);
 		}
 	}
 
