@@ -9,8 +9,8 @@ public class AdjustSizeandPositionUI : MonoBehaviour
 
 	private Vector3 mvScale;
 	private Vector3 mvPosition;
-	private float mvDefaultRatio;
-	private float mvCurrentScreenRatio;
+	private float mfDefaultRatio;
+	private float mfCurrentScreenRatio;
 	private Vector3 mvObjPos;
 	private Vector3 mvObjScale;
 	private float mfResolutionFactor;
@@ -20,9 +20,9 @@ public class AdjustSizeandPositionUI : MonoBehaviour
 		// 1.334 is the reference aspect ratio, and the factor is the current ratio divided by it.
 		// For example, 16:9 gives 1.777/1.334 ≈ 1.33. If both size flags are set, x is scaled
 		// twice.
-		mvDefaultRatio = 1.334f;
-		mvCurrentScreenRatio = (float)Screen.width / (float)Screen.height;
-		mfResolutionFactor = (mvCurrentScreenRatio / mvDefaultRatio);
+		mfDefaultRatio = 1.334f;
+		mfCurrentScreenRatio = (float)Screen.width / (float)Screen.height;
+		mfResolutionFactor = (mfCurrentScreenRatio / mfDefaultRatio);
 		mvObjPos = gameObject.transform.position;
 		mvObjScale = gameObject.transform.localScale;
 		if (_bAdjustSizeAccordingToScreenOnlyInX)

@@ -19,7 +19,7 @@ public class Enemy : MonoBehaviour
 	bool _mbLDownFall;
 	bool _mbRDownFall;
 	public bool mbSuddenDeath;
-	int mbRot=0;
+	int miRot=0;
 
 	void Start()
 	{

@@ -37,11 +37,11 @@ public class Gameover : MonoBehaviour
 
       }
 
-      public void Showscore(int Showscore)
+      public void Showscore(int iScore)
       {
-         _goShowScore.GetComponent<Text>().text="Score : "+Showscore.ToString();
+         _goShowScore.GetComponent<Text>().text="Score : "+iScore.ToString();
 
-         UnityInteractor.Send(eInteractionType.eSUBMIT_SCORE,"1",(Showscore).ToString());
+         UnityInteractor.Send(eInteractionType.eSUBMIT_SCORE,"1",iScore.ToString());
       }
 
 	void OnDestroy()

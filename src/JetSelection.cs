@@ -102,14 +102,14 @@ public class JetSelection : MonoBehaviour {
 		}
 	}
 	
-	void CreateSelectionItem(int iItemNo, float iAngle)
+	void CreateSelectionItem(int iItemNo, float fItemAngle)
 	{
 		Vector3 vPosition = transform.position;
 		
 		// Places the item on a circle of _fRadius around this object; the constant converts
 		// degrees to radians.
-		vPosition.x = vPosition.x + ( _fRadius * Mathf.Cos((iAngle) * 0.01745329252f) ) ;
-		vPosition.z = vPosition.z + ( _fRadius * Mathf.Sin((iAngle) * 0.01745329252f) );
+		vPosition.x = vPosition.x + ( _fRadius * Mathf.Cos((fItemAngle) * 0.01745329252f) ) ;
+		vPosition.z = vPosition.z + ( _fRadius * Mathf.Sin((fItemAngle) * 0.01745329252f) );
 		
 		GameObject goSelection = Instantiate(_goSelectionItemList[iItemNo], vPosition, _goSelectionItemList[iItemNo].transform.rotation) as GameObject;
 		
@@ -117,7 +117,7 @@ public class JetSelection : MonoBehaviour {
 
 		// Counter-rotates each item by its placement angle, offset by _fInitialObjRot, kept below
 		// 360.
-		float fAngle = 360 - iAngle + _fInitialObjRot;
+		float fAngle = 360 - fItemAngle + _fInitialObjRot;
 
 		if(fAngle >= 360)
 		{

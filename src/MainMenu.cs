@@ -41,7 +41,7 @@ public class MainMenu : MonoBehaviour {
               PlayerPrefs.SetInt("GenerationTime",1);
 	          PlayerPrefs.SetInt("Speed",90);
 
-	          menuscreen.scorview=true;
+	          menuscreen.scoreview=true;
 
 	          UIHandler.ShowScreen(" ");
 	     }
@@ -53,7 +53,7 @@ public class MainMenu : MonoBehaviour {
 		      PlayerPrefs.SetInt("Speed",95);
               PlayerPrefs.SetInt("GenerationTime",2);
 
-	          menuscreen.scorview=true;
+	          menuscreen.scoreview=true;
 	          UIHandler.ShowScreen(" ");
 	     }
 
@@ -64,7 +64,7 @@ public class MainMenu : MonoBehaviour {
 	          PlayerPrefs.SetInt("Speed",100);
               PlayerPrefs.SetInt("GenerationTime",3);
 
-	          menuscreen.scorview=true;
+	          menuscreen.scoreview=true;
 	          UIHandler.ShowScreen(" ");
 	     }
 

@@ -45,9 +45,9 @@ public class ProgressBar : MonoBehaviour
     /// <summary>
     /// The argument only stops negative values; the scale itself comes from the miProgVal field.
     /// </summary>
-    public void SetProgress(float iProgval)
+    public void SetProgress(float fProgVal)
     {
-        if(iProgval <0)
+        if(fProgVal <0)
         {
             return;
         }
@@ -77,7 +77,7 @@ public class ProgressBar : MonoBehaviour
                    if(mfTime >= 1)
                    {
                        mfTime=0;
-                       SoundHandler.Instance.PlayWarnig();
+                       SoundHandler.Instance.PlayWarning();
                    }
                   mfTime += Time.deltaTime;
             }

@@ -70,7 +70,7 @@ public class SoundHandler : MonoBehaviour {
 		}
 	}
 
-	public void PlayWarnig()
+	public void PlayWarning()
 	{
 		// Warnings are also muted while the game is paused.
 		if(PlayerPrefs.GetInt("Sound") == 1 && testing._Pause == false)

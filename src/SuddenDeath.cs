@@ -15,7 +15,7 @@ public class SuddenDeath : MonoBehaviour {
 
 	public GameObject _goPlayer;
 
-	private float mfZPLayerPos = 0;
+	private float mfZPlayerPos = 0;
 
 
 	// Use this for initialization

@@ -118,7 +118,7 @@ public class SunScript : MonoBehaviour {
 
 			PlayerPrefs.SetInt("highscore", score.highscore);
 		}
-		menuscreen.scorview = false;
+		menuscreen.scoreview = false;
 		Vector3 Pos = transform.position;
 		Pos.z = Pos.z - 4;
 		Pos.y = Pos.y + 1;
@@ -131,7 +131,7 @@ public class SunScript : MonoBehaviour {
 	/// <summary>
 	/// The results screen appears 3 seconds after game over, then this object is destroyed.
 	/// </summary>
-	IEnumerator ShowAinm()
+	IEnumerator ShowAnim()
 	{
 
 		GameOver();
@@ -148,7 +148,7 @@ public class SunScript : MonoBehaviour {
 	{
 		// StartCoroutine runs GameOver before the first yield, so mbGameOver is set at once and
 		// the end fires only once.
-		StartCoroutine(ShowAinm());
+		StartCoroutine(ShowAnim());
 	}
 	
 }

@@ -12,16 +12,16 @@ public class Tempjet : MonoBehaviour {
 	void Start () {
 		// The saved carousel index minus one selects the jet; 0 maps to slot 4, so five jets are
 		// expected.
-		int iRang = PlayerPrefs.GetInt("CurrentJetNo") - 1;
-		Debug.Log("Random == " + iRang);
+		int iJetNo = PlayerPrefs.GetInt("CurrentJetNo") - 1;
+		Debug.Log("Random == " + iJetNo);
 
-		if(iRang < 0)
+		if(iJetNo < 0)
 		{
-			iRang = 4;
+			iJetNo = 4;
 		}
 
-		player = _arrPlayerJets[iRang];
-		TempJet = _arrJets[iRang];
+		player = _arrPlayerJets[iJetNo];
+		TempJet = _arrJets[iJetNo];
 
 		HideAllJets();
 	}

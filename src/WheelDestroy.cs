@@ -11,14 +11,14 @@ public class WheelDestroy : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	 
-		StartCoroutine(Wanish ());
+		StartCoroutine(Vanish ());
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	
 		// Once the player passes z -25, each wheel turns at 20 degrees per second until it reaches
-		// its Euler limit, as long as Wanish has not destroyed them.
+		// its Euler limit, as long as Vanish has not destroyed them.
 		if (player.transform.position.z > -25 && Wheel1 != null)
 		{
 			if(Wheel2.transform.eulerAngles.z<60)
@@ -41,7 +41,7 @@ public class WheelDestroy : MonoBehaviour {
 	/// Checks every 5 seconds and removes the wheels once the runway phase starts; each pass starts
 	/// a fresh coroutine.
 	/// </summary>
-	IEnumerator Wanish()
+	IEnumerator Vanish()
 	{
 		yield return new WaitForSeconds (5);
 		if(testing.runway ==true)
@@ -51,6 +51,6 @@ public class WheelDestroy : MonoBehaviour {
 			Destroy(Wheel3);
 		}
 		
-		StartCoroutine(Wanish());
+		StartCoroutine(Vanish());
 	}
 }

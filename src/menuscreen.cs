@@ -6,12 +6,12 @@ public class menuscreen : MonoBehaviour {
 	public static float screenx = 0;
 	public static float screeny;
 
-	public static bool scorview;
+	public static bool scoreview;
 
 	// Use this for initialization
 	void Start () {
 	
-		scorview = false;
+		scoreview = false;
 
 	// Centers the 200-pixel-wide button horizontally, with its top edge at mid-height.
 	screenx = Screen.width/2 - 100;	
@@ -27,7 +27,7 @@ public class menuscreen : MonoBehaviour {
 	{
 		if(GUI.Button(new Rect(screenx, screeny, 200, 100), "startgame"))
 		{
-			scorview = true;
+			scoreview = true;
 		    Application.LoadLevel("testing");
 				
 		}

@@ -11,7 +11,7 @@ public class powerup : MonoBehaviour {
 
 	float playerposZ;
 	float playerposX;
-	float _upword=1.5f;
+	float _upward=1.5f;
 	public static bool _hit;
 	int _count;
 	public static float generTime =0.3f;
@@ -66,13 +66,13 @@ public class powerup : MonoBehaviour {
 		// explosion and score popup.
 		if (other.gameObject.tag == "powerup"){
 			score.score1+=500;
-			Resetsun ();
+			ResetSun ();
 			Debug.Log ("colliding");
 			SoundHandler.Instance.PlayPowerUpSound ();
 			powerup._hit = true;
 
 			if (_hit == true) {
-				_upword = 1.5f;
+				_upward = 1.5f;
 			}
 			// The effect appears 25 units ahead of the player and lasts 1 s, as does the score
 			// popup.
@@ -83,7 +83,7 @@ public class powerup : MonoBehaviour {
 
 		}
 	}
-	void Resetsun(){
+	void ResetSun(){
 		var pos = _goSun.transform.position;
 		pos.y += 0.05f;
 		_goSun.transform.position = pos;

@@ -51,7 +51,7 @@ public class testing : MonoBehaviour {
         Application.targetFrameRate = 40;
 
         
-		menuscreen.scorview = true;
+		menuscreen.scoreview = true;
 		fSpeed = 5;
 		runway = false;
 		_Pause = false;
