@@ -21,7 +21,7 @@ public class AdjustSizeandPositionUI : MonoBehaviour
 		// For example, 16:9 gives 1.777/1.334 ≈ 1.33. If both size flags are set, x is scaled
 		// twice.
 		mfDefaultRatio = 1.334f;
-		mfCurrentScreenRatio = (float)Screen.width / (float)Screen.height;
+		mfCurrentScreenRatio = (float)Screen.width / Screen.height;
 		mfResolutionFactor = (mfCurrentScreenRatio / mfDefaultRatio);
 		mvObjPos = gameObject.transform.position;
 		mvObjScale = gameObject.transform.localScale;

@@ -162,8 +162,7 @@ public class Enemy : MonoBehaviour
 				}
 				xx = player.transform.position.x;
 				
-				float z = player.transform.position.z ;
-				if (transform.position.z < z)
+				if (transform.position.z < player.transform.position.z)
 				{
 					Destroy (this.gameObject);
 				}
@@ -190,7 +189,7 @@ public class Enemy : MonoBehaviour
 
 			SoundHandler.Instance.PlayJetCrashSound();
 
-			GameObject _go = (GameObject)Instantiate(JetExplosion, new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z), Quaternion.identity);
+			GameObject _go = (GameObject)Instantiate(JetExplosion, player.transform.position, Quaternion.identity);
 			Destroy (_go, 10);
 		}
 		else

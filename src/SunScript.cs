@@ -119,9 +119,6 @@ public class SunScript : MonoBehaviour {
 			PlayerPrefs.SetInt("highscore", score.highscore);
 		}
 		menuscreen.scoreview = false;
-		Vector3 Pos = transform.position;
-		Pos.z = Pos.z - 4;
-		Pos.y = Pos.y + 1;
 		Destroy(_goplayer);
 		
 		_goplayer = null;

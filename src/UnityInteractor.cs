@@ -44,7 +44,7 @@ public class UnityInteractor : MonoBehaviour
                 mUnityInteractor.mbShowAd =  false;
             }
         }
-        AndroidInteractor.Send((int)(reqType), strId, strValue);
+        AndroidInteractor.Send((int)reqType, strId, strValue);
 }
    void Update ()
    {

@@ -46,9 +46,9 @@ public class powerup : MonoBehaviour {
 	/// </summary>
 	IEnumerator Power_up() {
 		_powerup.GetComponent<Renderer> ().enabled = true;
-		if(score.exit==false  && score.exit==false ){
+		if(score.exit==false){
 			if (player.transform.position.z > _powerup.transform.position.z) {
-				_powerup.transform.position = new Vector3 (player.transform.position.x,2,player.transform.position.z + UnityEngine.Random.Range (1500, 1600));
+				_powerup.transform.position = new Vector3 (player.transform.position.x,2,player.transform.position.z + Random.Range (1500, 1600));
 				generTime = 0.06f;
 			}
 			else {

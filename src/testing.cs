@@ -238,7 +238,7 @@ public class testing : MonoBehaviour {
 	{
 		SoundHandler.Instance.PlayJetCrashSound();
 		// The crash effect sits at the jet and is removed after 10 s.
-		GameObject obj = Instantiate (_goJetExplosion, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity) as GameObject;
+		GameObject obj = Instantiate (_goJetExplosion, transform.position, Quaternion.identity) as GameObject;
 		Destroy(obj, 10.0f);
 		_goSun.GetComponent<SunScript> ().SetGameOver();
 	}
