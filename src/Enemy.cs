@@ -23,7 +23,7 @@ public class Enemy : MonoBehaviour
 
 	void Start()
 	{
-		_goFtree.transform.eulerAngles = new Vector3(0,0,0);
+		_goFtree.transform.eulerAngles = Vector3.zero;
 		_mbLDownFall =false;
 		_mbRDownFall = false;
 		player = GameObject.Find ("player");

@@ -106,10 +106,9 @@ public class JetSelection : MonoBehaviour {
 	{
 		Vector3 vPosition = transform.position;
 		
-		// Places the item on a circle of _fRadius around this object; the constant converts
-		// degrees to radians.
-		vPosition.x = vPosition.x + ( _fRadius * Mathf.Cos((fItemAngle) * 0.01745329252f) ) ;
-		vPosition.z = vPosition.z + ( _fRadius * Mathf.Sin((fItemAngle) * 0.01745329252f) );
+		// Places the item on a circle of _fRadius around this object.
+		vPosition.x = vPosition.x + ( _fRadius * Mathf.Cos((fItemAngle) * Mathf.Deg2Rad) ) ;
+		vPosition.z = vPosition.z + ( _fRadius * Mathf.Sin((fItemAngle) * Mathf.Deg2Rad) );
 		
 		GameObject goSelection = Instantiate(_goSelectionItemList[iItemNo], vPosition, _goSelectionItemList[iItemNo].transform.rotation) as GameObject;
 		

@@ -15,7 +15,7 @@ public class TouchInput : MonoBehaviour {
 	
 		// Orbits this object around the jet's position about the world up axis at 60 degrees per
 		// second.
-		transform.RotateAround(_trsJet.position, new Vector3(0.0F, 1.0F, 0.0F), 60 * Time.deltaTime);
+		transform.RotateAround(_trsJet.position, Vector3.up, 60 * Time.deltaTime);
 
 		Debug.Log("!!!!!!!! " + objTouchId);
 		// Tracks one finger: the latest touch to begin claims it, and -1 means no finger is held.

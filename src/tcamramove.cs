@@ -45,7 +45,7 @@ public class tcamramove : MonoBehaviour {
 		else 
 		{
 			// After exit, the camera orbits at 60 degrees per second around the world up axis.
-			transform.RotateAround (mvectPlayerFinalPos, new Vector3 (0, 1, 0), (60 * Time.deltaTime));
+			transform.RotateAround (mvectPlayerFinalPos, Vector3.up, (60 * Time.deltaTime));
 		}
 	}
 	public void OnPauseButtonClick()

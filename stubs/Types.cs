@@ -242,6 +242,8 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float Deg2Rad = (float)(Math.PI / 180);
+
 		public static float Sin(float f)
 		{
 			return (float)Math.Sin(f);
