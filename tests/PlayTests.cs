@@ -4,8 +4,8 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-/// <summary>One test a job of JOBS.md, started as the example starts it.</summary>
-public class JobTests
+/// <summary>What a player or the Android side does with the game, started as the example starts it.</summary>
+public class PlayTests
 {
 	[Fact]
 	public void SplashFadesInAndOutThenLoadsTheMenuKeepingItsHandlers()
