@@ -14,10 +14,10 @@ public class LoadingScreen : MonoBehaviour {
 	
 		StartCoroutine(LoadAd());
 
-		GameObject tGO = GameObject.Instantiate<GameObject>(_goSoundHandler);
+		GameObject goSoundHandler = GameObject.Instantiate<GameObject>(_goSoundHandler);
 
 		// The sound handler copy and the external handler survive later scene loads.
-		DontDestroyOnLoad(tGO);
+		DontDestroyOnLoad(goSoundHandler);
 		DontDestroyOnLoad(_goExternalHandler);
 
 	}
